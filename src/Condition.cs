@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class Condition : ScriptableObject
+{
+    public abstract bool IsConditionFulfilled(Protagonist protagonist);
+}

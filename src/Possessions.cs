@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Possessions
+{
+	public HashSet<Item> items = new HashSet<Item>();
+	public static readonly float INHERITANCE_PERCENTAGE = 0.1f;
+	private int money;
+
+	public static Possessions Inherit(Protagonist protagonist, Target target)
+	{
+		Possessions item = new Possessions();
+		item.items.UnionWith(protagonist.possessions.items);
+		item.items.UnionWith(target.possessions.items);
+		
+		protagonist.possessions.Money -= (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
+		item.money = (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
+
+		return item;
+	}
+
+	public int Money
+	{
+		get { return money; }
+		set { money = Mathf.Max(0, value); }
+	}
+
+	public bool HasItem(Item item)
+	{
+		return items.Contains(item);
+	}
+	
+	public bool HasVehicle()
+	{
+		foreach(Item item in items) 
+		{
+			if (item as Vehicle != null) return true;
+		}
+		return false;
+	}
+}
