@@ -56,3 +56,18 @@ public abstract class MainBodyPart : BodyPart
 		return color;
 	}
 }
+
+public class Brows : LinkedBodyPart
+{
+	public Brows(MainBodyPart mainPart, Appearance appearance) : base(mainPart, appearance){}
+}
+
+public class Mouth : LinkedBodyPart
+{
+	public Mouth(MainBodyPart mainPart, Appearance appearance) : base(mainPart, appearance){}
+}
+
+public class HairBack : LinkedBodyPart
+{
+	public HairBack(MainBodyPart mainPart, Appearance appearance) : base(mainPart, appearance){}
+}

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TotalBody;
+using static TotalBody;
 using UnityEngine;
 
 public class CharactersVisualsManager : MonoBehaviour

@@ -13,8 +13,8 @@ public class Possessions
 		item.items.UnionWith(protagonist.possessions.items);
 		item.items.UnionWith(target.possessions.items);
 		
-		protagonist.possessions.Money -= (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
 		item.money = (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
+		protagonist.possessions.Money -= (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
 
 		return item;
 	}
