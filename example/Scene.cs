@@ -135,17 +135,18 @@ public static class Scene
 		scam.refuseEvent = Event<NoRandomEvent>(0, 0, "You walk away. Probably wise.", "OK");
 		GetMoneyEvent getMoney = Event<GetMoneyEvent>(15, 3, "Your grandmother sends you 100 $.", "Thanks, grandma");
 		getMoney.amount = 100;
+		BurnOutEvent burnOut = Event<BurnOutEvent>(10, 6, "Burn-out: you worked too much and must rest.", "Rest");
+		burnOut.severity = 6;
 		randomEvents.randomEvents = new List<RandomEvent>
 		{
 			getMoney,
 			Event<CarAccidentEvent>(10, 6, "You had a car accident: you lose action points.", "Ouch"),
-			Event<BurnOutEvent>(10, 6, "Burn-out: you worked too much and must rest.", "Rest"),
+			burnOut,
 			scam,
 			Event<PregnantEvent>(40, 0, "{target} is pregnant!", "Wonderful"),
 			Event<BirthEvent>(100, 0, "{target} gave birth to {protagonist}'s child.\n{child}Take the child? It inherits {cost} $.", "Take the child", "Leave"),
 			Event<NoRandomEvent>(40, 0, "Nothing special happens this month.", "OK")
 		};
-		((BurnOutEvent)randomEvents.randomEvents[2]).severity = 6;
 
 		foreach (string method in new[] { "Awake", "Start" })
 		{
