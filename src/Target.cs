@@ -46,7 +46,7 @@ public class Target : Character
 	
 	public override void NextTurn()
 	{
-		affinity -= AFFINITY_REDUCTION_PER_MONTH;
+		Affinity -= AFFINITY_REDUCTION_PER_MONTH;
 	}
 	
 	

@@ -55,6 +55,7 @@ public class JobTests
 	{
 		Protagonist protagonist = Play.NewGame();
 		Target target = Play.Meet(protagonist, 50f);
+		Target neglected = Play.Meet(protagonist, 0.5f);
 		protagonist.Job = Manager.Professions.professions[0];
 		protagonist.AddPointToProfession();
 		protagonist.AddPointToProfession();
@@ -63,6 +64,7 @@ public class JobTests
 		Assert.Equal(8, protagonist.ActionPoints);
 		Assert.Equal(20, protagonist.possessions.Money);
 		Assert.Equal(49.25f, target.Affinity);
+		Assert.Equal(0f, neglected.Affinity);
 		Assert.True(Manager.RandomEvents.eventPanel.activeSelf);
 	}
 
