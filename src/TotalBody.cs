@@ -102,33 +102,33 @@ public class TotalBody
 
 	public Body Body
 	{
-		get	{ return (Body)totalBody[0]; }
-		set { SetBodyPart(value, 0); }
+		get	{ return (Body)totalBody[(int)Name.Body]; }
+		set { SetBodyPart(value, (int)Name.Body); }
 	}
 	public Hair Hair
 	{
-		get { return (Hair)totalBody[1]; }
-		set { SetBodyPart(value, 1); }
+		get { return (Hair)totalBody[(int)Name.Hair]; }
+		set { SetBodyPart(value, (int)Name.Hair); }
 	}
 	public Eyes Eyes
 	{
-		get { return (Eyes)totalBody[2]; }
-		set { SetBodyPart(value, 2); }
+		get { return (Eyes)totalBody[(int)Name.Eyes]; }
+		set { SetBodyPart(value, (int)Name.Eyes); }
 	}
 	public Brows Brows
 	{
-		get { return (Brows)totalBody[3]; }
-		set { SetBodyPart(value, 3); }
+		get { return (Brows)totalBody[(int)Name.Brows]; }
+		set { SetBodyPart(value, (int)Name.Brows); }
 	}
 	public Mouth Mouth
 	{
-		get { return (Mouth)totalBody[4]; }
-		set { SetBodyPart(value, 4); }
+		get { return (Mouth)totalBody[(int)Name.Mouth]; }
+		set { SetBodyPart(value, (int)Name.Mouth); }
 	}
 	public HairBack HairBack
 	{
-		get { return (HairBack)totalBody[5]; }
-		set { SetBodyPart(value, 5); }
+		get { return (HairBack)totalBody[(int)Name.HairBack]; }
+		set { SetBodyPart(value, (int)Name.HairBack); }
 	}
 
 	public bool HasAppearance(Appearance appearance, Name name)
