@@ -26,8 +26,6 @@ public abstract class Character
 	//Attention, cette fonction doit être appelée après avoir assigné toutes les characteristiques (pour la beauté notamment)
 	public void GenerateBody()
 	{
-		int characterBeauty = characteristics.Beauty;
-		
 		totalBody = TotalBody.GenerateBodyWithBeauty(this);
 	}
 

@@ -27,7 +27,6 @@ public class Target : Character
 	
 	public Target() : base(Manager.Name.GetName(), Manager.Name.GetAge(18, 25))
 	{
-		int beauty = characteristics.Beauty;
 	}
 
 	public bool ArePreferencesMet(Protagonist protagonist)
