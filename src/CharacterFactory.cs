@@ -18,9 +18,9 @@ public class CharacterFactory
 		}
 
 		int j = 0;
-		foreach(var name in Enum.GetValues(typeof(Characteristics.Name)))
+		foreach(Characteristics.Name name in Enum.GetValues(typeof(Characteristics.Name)))
 		{
-			target.characteristics.SetCharacteristicValue((Characteristics.Name)name,
+			target.characteristics.SetCharacteristicValue(name,
 			// Formula to find the percentage of stat repartition.
 				Mathf.CeilToInt((randomList[j] * prestige / randomSum) * ((float)Characteristics.NB_STATS / Characteristics.MAX_PRESTIGE) * Characteristics.MAX_STAT_VALUE));
 			j++;

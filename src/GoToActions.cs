@@ -40,7 +40,7 @@ public class GoToMeet : GoToAction
 		bool newEncounter = character.Acquaintances.Count == 0 || Random.Range(0, 100) <= newEncountersPercentage;
 		// Creation of a stranger OR we choose a random aquaintance
         Target target = newEncounter
-				? CharacterFactory.GenerateTargetFromPrestige(Random.Range(0f, (float)Characteristics.MAX_PRESTIGE))
+				? CharacterFactory.GenerateTargetFromPrestige(Random.Range(0f, Characteristics.MAX_PRESTIGE))
 				: character.Acquaintances[Random.Range(0, character.Acquaintances.Count)];
 
 		Manager.Dialogue.StartDialogue(target, Manager.Dialogue.GenerateConversation(setting, !newEncounter));
