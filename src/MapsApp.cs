@@ -10,8 +10,8 @@ public class MapsApp : App
 		Manager.UI.appsUIObject.SetActive(true);
 		foreach(Action action in actions) 
 		{
-			GameObject targetPanel = Instantiate(Manager.UI.actionPrefab, Manager.UI.appsUIRoot);
-			targetPanel.GetComponent<ActionButton>().Initialize(action, null);
+			GameObject actionPanel = Instantiate(Manager.UI.actionPrefab, Manager.UI.appsUIRoot);
+			actionPanel.GetComponent<ActionButton>().Initialize(action, null);
 		}
 	}
 

@@ -9,14 +9,14 @@ public class Possessions
 
 	public static Possessions Inherit(Protagonist protagonist, Target target)
 	{
-		Possessions item = new Possessions();
-		item.items.UnionWith(protagonist.possessions.items);
-		item.items.UnionWith(target.possessions.items);
+		Possessions inheritance = new Possessions();
+		inheritance.items.UnionWith(protagonist.possessions.items);
+		inheritance.items.UnionWith(target.possessions.items);
 		
-		item.money = (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
+		inheritance.money = (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
 		protagonist.possessions.Money -= (int) (protagonist.possessions.Money * INHERITANCE_PERCENTAGE);
 
-		return item;
+		return inheritance;
 	}
 
 	public int Money
